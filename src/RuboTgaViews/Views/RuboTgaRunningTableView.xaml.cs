@@ -41,23 +41,23 @@ namespace CalroVex.RuboTgaViews.Views
 			switch (action)
 			{
 				case "FillDownSelectedData":
-					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillDown);
+					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillDownSelectedData);
 					break;
 
 				case "FillUpSelectedData":
-					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillUp);
+					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillUpSelectedData);
 					break;
 
 				case "FillDownAndIncrement":
-					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillIncrement);
+					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillDownAndIncrement);
 					break;
 
 				case "FillUpAndDecrement":
-					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillDecrement);
+					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillUpAndDecrement);
 					break;
 
 				case "ApplyToAllRows":
-					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.FillAll);
+					this.ViewModel.FillField(field, this._rightClickCell.DataContext as Test, FillType.ApplyToAllRows);
 					break;
 
 				case "BoxSelectionFill":
@@ -95,15 +95,15 @@ namespace CalroVex.RuboTgaViews.Views
 				return;
 
 
-			if (((IQueueInfo)((IViewModel<ITestService>)this.ViewModel).Model).FilterType != FilterType.Active)
+			if (((IQueueInfo)((IViewModel<ITestService>)this.ViewModel).Model).FilterType != FilterType.ActiveTestsOnly)
 				((ITestsManagement)((IViewModel<ITestService>)this.ViewModel).Model).UnselectAll();
 
-			((IQueueInfo)((IViewModel<ITestService>)this.ViewModel).Model).FilterType = FilterType.Active;
+			((IQueueInfo)((IViewModel<ITestService>)this.ViewModel).Model).FilterType = FilterType.ActiveTestsOnly;
 
 			if (!(this.DataContext is IQueuedViewModel))
 				return;
 
-			var filteredTests = ((IQueueInfo)((IViewModel<ITestService>)(IQueuedViewModel)this.DataContext).Model).GetListFilteredTests(FilterType.Active);
+			var filteredTests = ((IQueueInfo)((IViewModel<ITestService>)(IQueuedViewModel)this.DataContext).Model).GetListFilteredTests(FilterType.ActiveTestsOnly);
 			if (filteredTests.Count == 0)
 				return;
 
