@@ -29,12 +29,12 @@ namespace CalroVex.RuboTgaViews.Controls
     {
         if (cell == null || cell.IsEditing || cell.IsReadOnly)
             return;
-        var dataGrid = FindVisualParent<DataGrid>(cell) as DataGrid;
+        var dataGrid = FindVisualParent<DataGrid>(cell);
         if (dataGrid == null)
             return;
         if (!cell.IsFocused)
             cell.Focus();
-        var row = FindVisualParent<DataGridRow>(cell) as DataGridRow;
+        var row = FindVisualParent<DataGridRow>(cell);
         if (row != null && !row.IsSelected)
             row.IsSelected = true;
         dataGrid.BeginEdit(e);

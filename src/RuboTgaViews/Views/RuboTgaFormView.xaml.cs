@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
 using CalroVex.PrismUtility;
-using CalroVex.MercuryCommonTestService;
 using CalroVex.MercuryCommonTestService.Model;
 using CalroVex.MercuryCommonViewModels.ViewModel;
 
@@ -29,7 +28,7 @@ namespace CalroVex.RuboTgaViews.Views
             var openFileDialog = new OpenFileDialog { DefaultExt = ".tprc", Filter = "Procedure Files (.tprc)|*.tprc" };
             if (openFileDialog.ShowDialog() == true)
             {
-                ((ICurrenTestSupport)((IViewModel<ITestService>)this.ViewModel).Model).LoadProcedure(openFileDialog.FileName);
+                this.ViewModel.Model.LoadProcedure(openFileDialog.FileName);
             }
         }
 
@@ -38,7 +37,7 @@ namespace CalroVex.RuboTgaViews.Views
             var saveFileDialog = new SaveFileDialog() { FileName = "Procedure", DefaultExt = ".tprc", Filter = "Procedure files (.tprc)|*.tprc" };
             if (saveFileDialog.ShowDialog() == true)
             {
-                ((ICurrenTestSupport)((IViewModel<ITestService>)this.ViewModel).Model).SaveProcedure(saveFileDialog.FileName);
+                this.ViewModel.Model.SaveProcedure(saveFileDialog.FileName);
             }
         }
 
@@ -49,22 +48,22 @@ namespace CalroVex.RuboTgaViews.Views
 
             this._seenOnce = true;
 
-            if (((ICurrenTestSupport)((IViewModel<ITestService>)this.ViewModel).Model).Current != null)
+            if (this.ViewModel.Model.Current != null)
             {
-                ((ICurrenTestSupport)((IViewModel<ITestService>)this.ViewModel).Model).Current.RefreshValidationFlags();
+                this.ViewModel.Model.Current.RefreshValidationFlags();
             }
         }
 
         private void OnLostFocus(object sender, RoutedEventArgs e)
         {
-            ((ICurrenTestSupport)((IViewModel<ITestService>)this.ViewModel).Model).NotifyCurrent();
+            this.ViewModel.Model.NotifyCurrent();
         }
 
         private void Selector_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (this.ViewModel != null)
             {
-                ((ICurrenTestSupport)((IViewModel<ITestService>)this.ViewModel).Model).NotifyCurrent();
+                this.ViewModel.Model.NotifyCurrent();
             }
         }
     }

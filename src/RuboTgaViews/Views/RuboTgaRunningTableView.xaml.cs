@@ -95,15 +95,15 @@ namespace CalroVex.RuboTgaViews.Views
 				return;
 
 
-			if (((IQueueInfo)((IViewModel<ITestService>)this.ViewModel).Model).FilterType != FilterType.ActiveTestsOnly)
-				((ITestsManagement)((IViewModel<ITestService>)this.ViewModel).Model).UnselectAll();
+			if (this.ViewModel.Model.FilterType != FilterType.ActiveTestsOnly)
+				this.ViewModel.Model.UnselectAll();
 
-			((IQueueInfo)((IViewModel<ITestService>)this.ViewModel).Model).FilterType = FilterType.ActiveTestsOnly;
+			this.ViewModel.Model.FilterType = FilterType.ActiveTestsOnly;
 
 			if (!(this.DataContext is IQueuedViewModel))
 				return;
 
-			var filteredTests = ((IQueueInfo)((IViewModel<ITestService>)(IQueuedViewModel)this.DataContext).Model).GetListFilteredTests(FilterType.ActiveTestsOnly);
+			var filteredTests = ((IQueuedViewModel)this.DataContext).Model.GetListFilteredTests(FilterType.ActiveTestsOnly);
 			if (filteredTests.Count == 0)
 				return;
 
