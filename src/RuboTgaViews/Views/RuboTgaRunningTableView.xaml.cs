@@ -61,14 +61,13 @@ namespace CalroVex.RuboTgaViews.Views
 					break;
 
 				case "BoxSelectionFill":
-					var leftCell = this.datagrid1.CurrentCell;
 					var startCelldata = new DataGridCellInfo(this.datagrid1.StartCell);
 					var selectedCells = new List<Test>();
-					foreach (DataGridCellInfo temp in this.datagrid1.SelectedCells)
+					foreach (DataGridCellInfo selectedCell in this.datagrid1.SelectedCells)
 					{
-						if ((temp.Item as Test).Status != MercuryTestStatus.Complete)
+						if ((selectedCell.Item as Test).Status != MercuryTestStatus.Complete)
 						{
-							selectedCells.Add(temp.Item as Test);
+							selectedCells.Add(selectedCell.Item as Test);
 						}
 					}
 

@@ -48,39 +48,32 @@ namespace CalroVex.RuboTgaViews.Views
 
         private void Datagrid1_ContextMenuRequest(object sender, string field, string action)
         {
-            FillType fillType;
             DataGridCellInfo cell;
             List<Test> multiCellSelection;
 
             switch (action)
             {
                 case "FillDownSelectedData":
-                    fillType = FillType.FillDownSelectedData;
-                    ViewModel.FillField(field, rightClickCell.DataContext as Test, fillType);
+                    ViewModel.FillField(field, rightClickCell.DataContext as Test, FillType.FillDownSelectedData);
                     break;
 
                 case "FillUpSelectedData":
-                    fillType = FillType.FillUpSelectedData;
-                    ViewModel.FillField(field, rightClickCell.DataContext as Test, fillType);
+                    ViewModel.FillField(field, rightClickCell.DataContext as Test, FillType.FillUpSelectedData);
                     break;
 
                 case "FillDownAndIncrement":
-                    fillType = FillType.FillDownAndIncrement;
-                    ViewModel.FillField(field, rightClickCell.DataContext as Test, fillType);
+                    ViewModel.FillField(field, rightClickCell.DataContext as Test, FillType.FillDownAndIncrement);
                     break;
 
                 case "FillUpAndDecrement":
-                    fillType = FillType.FillUpAndDecrement;
-                    ViewModel.FillField(field, rightClickCell.DataContext as Test, fillType);
+                    ViewModel.FillField(field, rightClickCell.DataContext as Test, FillType.FillUpAndDecrement);
                     break;
 
                 case "ApplyToAllRows":
-                    fillType = FillType.ApplyToAllRows;
-                    ViewModel.FillField(field, rightClickCell.DataContext as Test, fillType);
+                    ViewModel.FillField(field, rightClickCell.DataContext as Test, FillType.ApplyToAllRows);
                     break;
 
                 case "BoxSelectionFill":
-                    cell = datagrid1.CurrentCell;
                     cell = new DataGridCellInfo(datagrid1.StartCell);
 
                     multiCellSelection = new List<Test>();
